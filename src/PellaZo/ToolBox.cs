@@ -3,5 +3,5 @@ namespace PellaZo
 	/// <summary>
 	/// Takes a tree node with its design element and returns a bool.
 	/// </summary>
-	public delegate bool RefreshTreeNodeHandler(System.Windows.Forms.TreeNode node,XDesignerDom.DesignElement element);
+	public delegate bool RefreshTreeNodeHandler(System.Windows.Forms.TreeNode node,PellaZoDom.DesignElement element);
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using XDesignerDom;
-using XDesignerGUI;
+using PellaZoDom;
+using PellaZoGUI;
 using PellaZo;
 
 

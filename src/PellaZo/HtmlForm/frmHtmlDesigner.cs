@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using XDesignerDom;
-using XDesignerGUI;
+using PellaZoDom;
+using PellaZoGUI;
 using PellaZo;
 
 namespace PellaZo.HtmlForm

@@ -1,0 +1,61 @@
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace PellaZoGUI
+{
+	/// <summary>
+	/// Fills an ImageList with images read from streams, keyed by name.
+	/// </summary>
+	public abstract class XImageList
+	{
+		public ImageList ImageList{get{return myImageList;}}
+		public abstract int Add(string vName);
+		public int Add(string vName,Stream vStream)
+		{
+			myImageList.Images.Add(vName,Image.FromStream(vStream));
+			return myImageList.Images.Count - 1;
+		}
+		private ImageList myImageList = new ImageList();
+	}
+	/// <summary>
+	/// Where a designer's images come from: embedded resources named RootPath plus each file name.
+	/// </summary>
+	public class ImageListLoadInfo
+	{
+		public bool UseResource = true;
+		public string RootPath = null;
+		public string[] FileNames = null;
+	}
+	/// <summary>
+	/// The splash window shown while the designer starts.
+	/// </summary>
+	public class dlgFlash : Form
+	{
+		public dlgFlash()
+		{
+			this.FormBorderStyle = FormBorderStyle.None;
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.Size = new Size(360,160);
+			Label lblTitle = new Label();
+			lblTitle.Dock = DockStyle.Fill;
+			lblTitle.TextAlign = ContentAlignment.MiddleCenter;
+			lblTitle.Font = new Font(Control.DefaultFont.FontFamily,16);
+			lblTitle.Text = "HTML 表单设计器\r\n正在启动……";
+			this.Controls.Add(lblTitle);
+		}
+	}
+	/// <summary>
+	/// Shows an error to the user: UserMessage and the text of SourceException.
+	/// </summary>
+	public class SystemDebug
+	{
+		public static SystemDebug Instance = new SystemDebug();
+		public System.Exception SourceException = null;
+		public string UserMessage = null;
+		public void ShowErrorDialog()
+		{
+			MessageBox.Show(UserMessage + "\r\n" + SourceException,UserMessage,MessageBoxButtons.OK,MessageBoxIcon.Error);
+		}
+	}
+}

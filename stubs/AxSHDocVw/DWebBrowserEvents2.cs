@@ -1,0 +1,34 @@
+// Stand-ins for the event classes of the generated wrapper of a Windows web browser control, which
+// these machines lack. SHDocVw.cs names them in its delegates; nothing reads them, so they hold no members.
+namespace AxSHDocVw
+{
+	public class DWebBrowserEvents2_BeforeNavigate2Event{}
+	public class DWebBrowserEvents2_ClientToHostWindowEvent{}
+	public class DWebBrowserEvents2_CommandStateChangeEvent{}
+	public class DWebBrowserEvents2_DocumentCompleteEvent{}
+	public class DWebBrowserEvents2_FileDownloadEvent{}
+	public class DWebBrowserEvents2_NavigateComplete2Event{}
+	public class DWebBrowserEvents2_NavigateErrorEvent{}
+	public class DWebBrowserEvents2_NewWindow2Event{}
+	public class DWebBrowserEvents2_OnFullScreenEvent{}
+	public class DWebBrowserEvents2_OnMenuBarEvent{}
+	public class DWebBrowserEvents2_OnStatusBarEvent{}
+	public class DWebBrowserEvents2_OnTheaterModeEvent{}
+	public class DWebBrowserEvents2_OnToolBarEvent{}
+	public class DWebBrowserEvents2_OnVisibleEvent{}
+	public class DWebBrowserEvents2_PrintTemplateInstantiationEvent{}
+	public class DWebBrowserEvents2_PrintTemplateTeardownEvent{}
+	public class DWebBrowserEvents2_PrivacyImpactedStateChangeEvent{}
+	public class DWebBrowserEvents2_ProgressChangeEvent{}
+	public class DWebBrowserEvents2_PropertyChangeEvent{}
+	public class DWebBrowserEvents2_SetSecureLockIconEvent{}
+	public class DWebBrowserEvents2_StatusTextChangeEvent{}
+	public class DWebBrowserEvents2_TitleChangeEvent{}
+	public class DWebBrowserEvents2_UpdatePageStatusEvent{}
+	public class DWebBrowserEvents2_WindowClosingEvent{}
+	public class DWebBrowserEvents2_WindowSetHeightEvent{}
+	public class DWebBrowserEvents2_WindowSetLeftEvent{}
+	public class DWebBrowserEvents2_WindowSetResizableEvent{}
+	public class DWebBrowserEvents2_WindowSetTopEvent{}
+	public class DWebBrowserEvents2_WindowSetWidthEvent{}
+}
