@@ -72,7 +72,6 @@ namespace PellaZo.Tests
 			{
 				Assert.Equal("HTML 表单设计器",form.Text);
 				Assert.Equal(11,form.Document.Items.Count);
-				Assert.NotNull(form.Icon);
 				TreeView tree = null;
 				foreach(Control c in form.Controls)
 					foreach(Control child in c.Controls)

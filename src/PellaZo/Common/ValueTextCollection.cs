@@ -17,10 +17,6 @@ namespace PellaZoCommon
 		}
 		public string Value{get{return strValue;}set{strValue = value;}}
 		public string Text{get{return strText;}set{strText = value;}}
-		public override string ToString()
-		{
-			return strText;
-		}
 		private string strValue;
 		private string strText;
 	}

@@ -35,7 +35,9 @@ namespace PellaZoGUI
 		{
 			cbo.Items.Clear();
 			cbo.Items.Add("XML source");
-			foreach(string strFile in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory,vPattern))
+			string[] strFiles = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory,vPattern);
+			Array.Sort(strFiles);
+			foreach(string strFile in strFiles)
 				cbo.Items.Add(Path.GetFileNameWithoutExtension(strFile));
 			cbo.SelectedIndex = 0;
 		}

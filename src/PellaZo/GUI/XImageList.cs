@@ -44,6 +44,15 @@ namespace PellaZoGUI
 			lblTitle.Text = "HTML 表单设计器\r\n正在启动……";
 			this.Controls.Add(lblTitle);
 		}
+		/// <summary>
+		/// Handles the pending window messages first, so that the splash is mapped and painted
+		/// before the message loop runs.
+		/// </summary>
+		public override void Refresh()
+		{
+			Application.DoEvents();
+			base.Refresh();
+		}
 	}
 	/// <summary>
 	/// Shows an error to the user: UserMessage and the text of SourceException.
