@@ -246,34 +246,14 @@ namespace PellaZo.Tests
 			link.SaveProperties(list);
 			Assert.Equal(DesignHtmlLinkLabel.TargetList,list["target"].ListItems);
 			System.ComponentModel.TypeConverter converter = list["target"].Converter;
-			Assert.Equal("_top",converter.GetStandardValues(new Context(list["target"]))[5]);
+			Assert.Equal("_top",converter.GetStandardValues(null)[5]);
 			Assert.False(converter.GetStandardValuesExclusive());
-			Assert.Same(list["target"],TypeDescriptor(list)["target"]);
+			Assert.Same(list["target"],System.ComponentModel.TypeDescriptor.GetProperties(list)["target"]);
 			list["target"].SetValue(list,"_top");
 			list["text"].SetValue(list,"Home");
 			link.LoadProperties(list);
 			Assert.Equal("_top",link.Target);
 			Assert.Equal("Home",link.Text);
-		}
-
-		private static System.ComponentModel.PropertyDescriptorCollection TypeDescriptor(object vValue)
-		{
-			return System.ComponentModel.TypeDescriptor.GetProperties(vValue);
-		}
-
-		private class Context : System.ComponentModel.ITypeDescriptorContext
-		{
-			public Context(System.ComponentModel.PropertyDescriptor vDescriptor)
-			{
-				myDescriptor = vDescriptor;
-			}
-			public System.ComponentModel.IContainer Container{get{return null;}}
-			public object Instance{get{return null;}}
-			public System.ComponentModel.PropertyDescriptor PropertyDescriptor{get{return myDescriptor;}}
-			public bool OnComponentChanging(){return true;}
-			public void OnComponentChanged(){}
-			public object GetService(Type serviceType){return null;}
-			private System.ComponentModel.PropertyDescriptor myDescriptor;
 		}
 
 		[Fact]

@@ -107,18 +107,23 @@ namespace PellaZoProperty
 		}
 		public override TypeConverter Converter
 		{
-			get{return strListItems == null ? base.Converter : new ListItemsConverter();}
+			get{return strListItems == null ? base.Converter : new ListItemsConverter(strListItems);}
 		}
 		private class ListItemsConverter : StringConverter
 		{
+			public ListItemsConverter(string[] vListItems)
+			{
+				strListItems = vListItems;
+			}
 			public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
 			{
 				return true;
 			}
 			public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 			{
-				return new StandardValuesCollection(((PropertyStringItem)context.PropertyDescriptor).ListItems);
+				return new StandardValuesCollection(strListItems);
 			}
+			private string[] strListItems;
 		}
 		private object myValue;
 		private Type myType;
