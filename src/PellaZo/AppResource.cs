@@ -24,8 +24,7 @@ namespace PellaZo
 					
 					myStream.Close();
 
-					// Only the Language and AppName setters and this call pick the root element.
-					// Without this call the root stays null and every lookup returns null or "".
+					// Load, the Language and AppName setters and this call pick the root element.
 					myInstance.RefreshRootElement();
 				}
 
@@ -227,12 +226,14 @@ namespace PellaZo
 		public void Load(Stream myStream)
 		{
 			myDoc.Load(myStream);
+			RefreshRootElement();
 			bolModified = false;
 		}
 
 		public void Load(string strURL)
 		{
 			myDoc.Load(strURL);
+			RefreshRootElement();
 			bolModified = false;
 		}
 

@@ -196,6 +196,7 @@ namespace PellaZo.Tests
 			text.SaveProperties(list);
 			list["mulitiline"].SetValue(null,true);
 			text.LoadProperties(list);
+			((DesignHtmlLinkLabel)Find(doc,"lnkHelp")).ClassName = "nav";
 			string strFile = Path.GetTempFileName();
 			doc.Save(strFile);
 			string strFirst = File.ReadAllText(strFile);
@@ -203,7 +204,7 @@ namespace PellaZo.Tests
 			doc.Save(strFile);
 			Assert.Equal(strFirst,File.ReadAllText(strFile));
 			foreach(string strPart in new string[]{"enable=\"False\"","textcolor=\"#0C2238\"","backcolor=\"Red\"","Bold","checked=\"True\"",
-				"mulitiline=\"True\"","readonly=\"True\"","passwordstyle=\"True\"","<item value=\"sh\">上海</item>","href=\"help.htm\"","target=\"_blank\""})
+				"mulitiline=\"True\"","readonly=\"True\"","passwordstyle=\"True\"","<item value=\"sh\">上海</item>","href=\"help.htm\"","target=\"_blank\"","classname=\"nav\""})
 				Assert.Contains(strPart,strFirst);
 			Assert.Equal(new Font(FontFamily.GenericSerif,14,FontStyle.Bold).Size,((Font)typeof(DesignTextControl).GetField("myFont",BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Find(doc,"cmdSubmit"))).Size);
 

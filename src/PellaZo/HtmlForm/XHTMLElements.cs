@@ -454,6 +454,7 @@ namespace PellaZo.HtmlForm
 			Saver.SetColor("backcolor",this.intBackColor,Color.White);
 			Saver.SetString("href",strHref);
 			Saver.SetString("target",strTarget);
+			Saver.SetString("classname",strClassName);
 			Saver.SetBoolean("enable",bolEnable,true);
 			Saver.SetFont("font",this.myFont,DefaultFont);
 			Saver.SetString("text",this.strText);
