@@ -330,23 +330,15 @@ namespace PellaZo.HtmlForm
 			// background and border already painted.
 			Rectangle bounds = new Rectangle(e.ViewBounds.Right - 60,e.ViewBounds.Top,60,e.ViewBounds.Height);
 			e.Graphics.FillRectangle(SystemBrushes.Control,bounds);
-			// This format is disposed in the finally block so it is released even if drawing
-			// throws.
-			StringFormat strFormatA = new StringFormat();
-			try
+			using(StringFormat strFormat = new StringFormat())
 			{
-				strFormatA.FormatFlags = StringFormatFlags.NoWrap;
-				strFormatA.Alignment = StringAlignment.Center;
-				strFormatA.LineAlignment = StringAlignment.Center;
+				strFormat.FormatFlags = StringFormatFlags.NoWrap;
+				strFormat.Alignment = StringAlignment.Center;
+				strFormat.LineAlignment = StringAlignment.Center;
 				if(this.bolEnable)
-					e.Graphics.DrawString("浏览...",this.myFont,SystemBrushes.ControlText,bounds,strFormatA);
+					e.Graphics.DrawString("浏览...",this.myFont,SystemBrushes.ControlText,bounds,strFormat);
 				else
-					System.Windows.Forms.ControlPaint.DrawStringDisabled(e.Graphics,"浏览...",this.myFont,DisableColor,bounds,strFormatA);
-			}
-			finally
-			{
-				if(strFormatA!=null)
-					strFormatA.Dispose();
+					System.Windows.Forms.ControlPaint.DrawStringDisabled(e.Graphics,"浏览...",this.myFont,DisableColor,bounds,strFormat);
 			}
 			DrawUtil.DrawBorder3D(e.Graphics,bounds,true);
 		}
@@ -462,7 +454,7 @@ namespace PellaZo.HtmlForm
 			if(Saver is PropertyListItemCollection)
 			{
 				PropertyListItemCollection collection = (PropertyListItemCollection)Saver;
-				((PropertyStringItem)collection["target"]).ListItems = TargetList;
+				collection["target"].ListItems = TargetList;
 			}
 			return true;
 		}
