@@ -35,9 +35,9 @@ namespace PellaZoDom
 				strResult = writer.ToString();
 				return true;
 			}
-			catch(Exception ext)
+			catch(Exception ex)
 			{
-				strErrorMessage = ext.Message;
+				strErrorMessage = ex.Message;
 				return false;
 			}
 			finally

@@ -12,21 +12,17 @@ namespace PellaZo.HtmlForm
 		[STAThread]
 			static void Main()
 		{
-			dlgFlash dlgFlash;
-	
 			try
 			{
 				//设计器启动画面
-				dlgFlash = new dlgFlash();
+				dlgFlash dlgFlash = new dlgFlash();
 				dlgFlash.ShowInTaskbar = false;
 				dlgFlash.Show();
 				// Refresh paints the splash now, because no message loop runs until
 				// Application.Run.
 				dlgFlash.Refresh();
 
-				frmDesignerBase myMainForm = null;				
-				
-				myMainForm = new frmHtmlDesigner();
+				frmDesignerBase myMainForm = new frmHtmlDesigner();
 				myMainForm.Show();
 				
 				//关闭设计器启动画面

@@ -11,7 +11,7 @@ namespace PellaZo.HtmlForm
 	{
 		public override void AfterLoad()
 		{
-			this.Icon = new System.Drawing.Icon(GetResourceStream("XDesigner.HtmlForm.HtmlDesigner.ico"));
+			this.Icon = new Icon(GetResourceStream("XDesigner.HtmlForm.HtmlDesigner.ico"));
 
 			myControl.FillTemplateList(cboTemplate,"html_*.xml");
 
